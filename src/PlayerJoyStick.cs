@@ -1,0 +1,250 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Touch joystick that drives the player with a CharacterController. Only the left quarter of the
+/// screen counts as joystick input.
+/// </summary>
+public class PlayerJoyStick : MonoBehaviour
+{
+	public	Transform player;										// Player's transform
+	private CharacterController controller;
+	public	float playerSpeed = .5f;								// Player's walk/run speed multiplier
+	public	float maxJoyDelta =.05f; 								// Maximum movement allowed by the joystick
+	private float speed=1f;											 //speed of tyrannosaurus
+	public  GameObject MainCamera;
+	private bool isMovingBackWard=false;
+	Vector3 joystickOrigionalpos=new Vector3(0,0,0);					// Joystick origional or base position
+	Vector3 joyDelta;												// Joystick's differece from origional location in x, y and z
+	Transform joyTrans;												// Joystick transform for manipulation
+	string[] AnimationClipsIdle;
+	string[] AnimationClipsWalk;
+	public bool isJoyStickTouched=false;
+	float distanceSpeed=0;
+	AudioScript mAudioScript;
+	int touchToWatch=-1;
+	int animIndex=2;
+	string Prev_Anim;
+	public bool isWallAppear;
+	public GameObject Target;
+	public bool isAttack=false;
+	public bool Once=false;
+	void Start()
+	{
+		isAttack = false;
+		Prev_Anim = "idle";
+		player.animation["run"].speed = 1f;
+		player.animation["walk"].speed = 1f;
+		joyTrans = this.transform;
+		joystickOrigionalpos = this.transform.position;
+		controller = player.gameObject.GetComponent <CharacterController>();
+		AnimationClipsIdle = new string []  { "idle","idle","idle"};
+		AnimationClipsWalk = new string []  { "walk","run","walk"};
+		mAudioScript=GameObject.Find("HudCamera").GetComponent<AudioScript>();
+		controller = player.GetComponent<CharacterController>();
+
+
+	
+	}
+
+	/// <summary>
+	/// Space triggers an attack even while paused, because this check comes before the pause test.
+	/// </summary>
+	void Update()
+	{
+		if (Input.GetKey (KeyCode.Space)) {
+			PlayAttackAnim ();
+		}
+		if (!StaticVariables.game_Pause) {
+
+
+
+			if (Input.touchCount > 0 && isJoyStickTouched == false) {
+
+				for (int i = 0; i < Input.touchCount; i++) {
+
+						if (guiTexture != null) {
+
+								// The first touch that hits the joystick texture is captured by
+								// its index. Later touches are not checked until all touches end.
+								if (guiTexture.HitTest (Input.GetTouch (i).position)) {
+					
+												isJoyStickTouched = true;
+					StaticVariables.isTouchPressed=true;
+												touchToWatch = i;
+												break;
+								} 
+						}
+				}
+
+			} else if (Input.touchCount == 0 && isJoyStickTouched == true) {
+						isJoyStickTouched = false;
+					StaticVariables.isTouchPressed=false;
+					
+						joyTrans.position = joystickOrigionalpos;
+						touchToWatch = -1;
+						runIdleAnim();
+			}
+
+
+			if (isJoyStickTouched == true && Input.touchCount > 0) {
+
+							// Only touch 0 is tested here, not touchToWatch. If touch 0 leaves the
+							// left quarter, the stick lets go even when the watched touch is still
+							// inside it.
+							if (Input.GetTouch (0).position.x < Screen.width / 4) {
+								
+								if (!isAttack) {
+									joyTrans.position = moveJoyStick ();
+									moveHorseWithRotation ();
+								}
+							} else {
+											isJoyStickTouched = false;
+											joyTrans.position = joystickOrigionalpos;
+											runIdleAnim ();
+										}
+	
+					}	
+		}
+	}
+	
+	/// <summary>
+	/// Touch position is turned into a 0..1 viewport fraction, to match the joystick position,
+	/// which is also in viewport units. The offset is capped at maxJoyDelta.
+	/// </summary>
+	Vector3 moveJoyStick()
+	{
+		float xPosition = Input.GetTouch (touchToWatch).position.x / Screen.width;
+		float yPosition = Input.GetTouch (touchToWatch).position.y / Screen.height;
+		Vector3 tempDelat = Vector3.ClampMagnitude(new Vector3(xPosition-joystickOrigionalpos.x,yPosition-joystickOrigionalpos.y, 0), maxJoyDelta) + joystickOrigionalpos;
+	
+		// Screen-space offsets are mapped onto movement axes: vertical offset feeds forward/back
+		// (x, negated) and horizontal offset feeds turning (z).
+		joyDelta = new Vector3(-1 * (tempDelat.y - joystickOrigionalpos.y), 0, tempDelat.x - joystickOrigionalpos.x);
+
+		distanceSpeed=Vector3.Distance(tempDelat,joystickOrigionalpos);
+
+		// A joystick pulled below viewport y 0.11 counts as backwards and plays the walk clip in
+		// reverse.
+		if (joyTrans.position.y < 0.11)
+			isMovingBackWard = true;
+		else
+			isMovingBackWard = false;
+		if (!isAttack) {
+			// Speed bands for the default maxJoyDelta of .05: below 0.04 is slow walk, 0.04 to
+			// 0.07 is walk at speed 1.5, and above 0.07 is run at speed 3. The run band is only
+			// reachable if maxJoyDelta is raised above 0.07.
+			if (distanceSpeed < 0.04 || isMovingBackWard) {
+				Prev_Anim = "walk";
+				if (isMovingBackWard) {
+					player.animation ["walk"].speed = -1f;
+				}
+				runWalkAnim (2);
+
+			} else if (distanceSpeed >= 0.04 && distanceSpeed <= 0.07) {
+				Prev_Anim = "walk";
+				player.animation ["walk"].speed = 1f;
+				speed = 1.5f;
+				runWalkAnim (0);
+			} else if (distanceSpeed > 0.07) {
+				Prev_Anim = "run";
+
+				player.animation ["walk"].speed = 1f;
+				speed = 3f;
+				runWalkAnim (1);
+			}
+		}
+		return tempDelat;
+	}
+	
+	/// <summary>
+	/// After the first call the index cycles between 1 and 2, so index 0 is used only once at
+	/// start.
+	/// </summary>
+	public void runIdleAnim()
+	{
+		Prev_Anim = "idle";
+		player.animation.Play(AnimationClipsIdle[animIndex]);
+		animIndex++;
+		if(animIndex>2){
+			animIndex=1;
+		}
+	}
+	public void runWalkAnim(int animIndexX)
+	{
+		Prev_Anim = "walk";
+		player.animation.Play(AnimationClipsWalk[animIndexX]);
+	}
+	
+	public void moveHorseWithRotation()
+	{
+
+		player.Rotate(player.up * joyDelta.z *speed*10);
+			controller.Move((player.forward * joyDelta.x - player.right * joyDelta.z) * playerSpeed * Time.deltaTime * -1 * speed * 10);
+
+
+	}
+	public void onAttack()
+	{
+		player.animation.Stop(Prev_Anim);
+		StartCoroutine(waitfornewAnim());
+	
+	}
+	IEnumerator waitfornewAnim()
+	{
+		yield return new WaitForSeconds(0.03f);
+		player.animation.Play ("attack");
+		GameObject.Find ("Dino Roar").GetComponent<AudioSource> ().Play ();
+	}
+	public void PlayAttackAnim()
+	{
+		GameObject.Find ("Dino Roar").GetComponent<AudioSource> ().Play ();
+		if (Once == false) {
+			player.animation.Stop (Prev_Anim);
+			StartCoroutine (PlayingAttackAnim ());
+		}
+	}
+	/// <summary>
+	/// The attack starts after 0.3 seconds. isAttack and Once stay set for the clip's length, which
+	/// blocks movement and repeat attacks.
+	/// </summary>
+	IEnumerator PlayingAttackAnim()
+	{
+		yield return new WaitForSeconds(.3f);
+		player.animation.Play ("attack");
+		StartCoroutine (WaitingForAttackAnim());
+		isAttack = true;
+		Once = true;
+
+	}
+	IEnumerator WaitingForAttackAnim()
+	{
+		yield return new WaitForSeconds(player.animation["attack"].length);
+		Once = false;
+		isAttack = false;
+	} 
+	IEnumerator SettingOnceValue()
+	{
+		yield return new WaitForSeconds(1f);
+		Once = false;
+	} 
+
+	/// <summary>
+	/// Locks movement for one attack clip's length without playing an attack.
+	/// </summary>
+	public void Pause()
+	{
+		isAttack = true;
+		StartCoroutine (PauseForAMovement ());
+	}
+
+	IEnumerator PauseForAMovement()
+	{
+		yield return new WaitForSeconds(player.animation["attack"].length);
+		isAttack = false;
+	}
+}

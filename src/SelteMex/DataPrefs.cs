@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace SelteMex
+{
+	/// <summary>
+	/// Declares no members.
+	/// </summary>
+	public class DataPrefs {
+
+	}
+}
