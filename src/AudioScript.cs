@@ -146,7 +146,7 @@ public class AudioScript : MonoBehaviour {
 									runSource.Play();
 						}
 			} else if(animation == 8){
-				if (waterSplashSource.isPlaying)
+				if (!waterSplashSource.isPlaying)
 					waterSplashSource.Play();
 			} else if(animation == 9){
 				// crashSource is not assigned anywhere in this class, so code 9 depends on this
@@ -156,7 +156,7 @@ public class AudioScript : MonoBehaviour {
 			}
 			else if(animation == 11)
 			{
-				if (HowlingSource.isPlaying)
+				if (!HowlingSource.isPlaying)
 					HowlingSource.Play();
 			}
 			else if(animation == 12)

@@ -83,6 +83,7 @@ public class GamePlay_Script : MonoBehaviour {
 		yield return new WaitForSeconds(2.0f);
 		loading_screen.SetActive (false);
 		radar.GetComponent<RadarSystem> ().enabled = true;
+		display_objective_dailoug ();
 	}
 
 	void display_objective_dailoug()

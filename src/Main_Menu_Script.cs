@@ -121,10 +121,9 @@ public class Main_Menu_Script : MonoBehaviour , IinAppPurchaseEvents {
 	}
 	
 	/// <summary>
-	/// Unity calls OnApplicationPause with a capital O, so these lower-case handlers run only if
-	/// called by name.
+	/// Unity calls OnApplicationPause when the app is paused or resumed.
 	/// </summary>
-	private void onApplicationPause(bool isPaused) 
+	private void OnApplicationPause(bool isPaused) 
 	{
 		SelteMex.TenlogixAds.onApplicationPause(isPaused);
 	}

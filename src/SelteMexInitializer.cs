@@ -97,7 +97,7 @@ public class SelteMexInitializer : SelteMex.PELDERIXNetworkHandlerDelegate
 		MelrovikAds.onApplicationQuit ();
 	}
 	
-	void onApplicationPause(bool isPaused) 
+	void OnApplicationPause(bool isPaused) 
 	{
 	  MelrovikAds.onApplicationPause (isPaused);
 	}

@@ -167,23 +167,23 @@ public class chkingDinoAttack : MonoBehaviour {
     IEnumerator waitford()
     {
         yield return new WaitForSeconds(2);
-        // Only the plain EnemyN tags restore the general button here; Obj2enemyN tags skip this.
-        if (gameObject.transform.gameObject.tag == "Enemy1")
+        // Each tag restores the general button in place of the one its OnTriggerEnter showed.
+        if (gameObject.transform.gameObject.tag == "Enemy1" || gameObject.transform.gameObject.tag == "Obj2enemy1")
         {
             AttackButton1.SetActive(false);
             AttackButton.SetActive(true);
         }
-        else if (gameObject.transform.gameObject.tag == "Enemy2")
+        else if (gameObject.transform.gameObject.tag == "Enemy2" || gameObject.transform.gameObject.tag == "Obj2enemy2")
         {
             AttackButton2.SetActive(false);
             AttackButton.SetActive(true);
         }
-        else if (gameObject.transform.gameObject.tag == "Enemy3")
+        else if (gameObject.transform.gameObject.tag == "Enemy3" || gameObject.transform.gameObject.tag == "Obj2enemy3")
         {
             AttackButton3.SetActive(false);
             AttackButton.SetActive(true);
         }
-        else if (gameObject.transform.gameObject.tag == "Enemy4")
+        else if (gameObject.transform.gameObject.tag == "Enemy4" || gameObject.transform.gameObject.tag == "Obj2enemy4")
         {
             AttackButton4.SetActive(false);
             AttackButton.SetActive(true);
