@@ -70,13 +70,14 @@ public class GameplayTests {
 		Assert.Equal (0, PlayerPrefs.GetInt ("object_no"));
 		Assert.Contains ("text=\"0/3\"", Play.Show ("attackcounter"));
 		Assert.Contains ("sprite=RaptorSprite", Play.Show ("TargetImage"));
-		Play.Do ("send obj1enemy1 onAttack", "send obj1enemy2 onAttack", "send obj1enemy3 onAttack", "wait 2");
+		Play.Do ("send obj1enemy1 onAttack", "send obj1enemy2 onAttack", "send obj1enemy3 onAttack", "wait 2.1");
 		int next = PlayerPrefs.GetInt ("object_no");
 		Assert.InRange (next, 1, 4);
 		Assert.Contains ("active=False", Play.Show ("obj1"));
 		Assert.Contains ("active=True", Play.Show ("obj" + (next + 1)));
 		Assert.Contains ("active=True", Play.Show ("Objective" + (next + 1) + "Attack"));
 		Assert.Contains ("active=True", Play.Show ("obj" + (next + 1) + "enemy1"));
+		Assert.Contains ("text=\"0/", Play.Show ("attackcounter"));
 		Assert.Contains ("active=True", Play.Show ("lvelcompltAnim"));
 		Assert.Contains ("sound=Level_complete", Play.Show ("Level_complete"));
 		Play.Do ("wait 1.5");

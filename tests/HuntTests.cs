@@ -23,9 +23,11 @@ public class HuntTests {
 		Play.Do ("mouse 80 20", "wait 0.5");
 		Assert.True (Vector3.Distance (before, Position ("Trex")) > 4);
 		Assert.True (GameObject.Find ("Trex").animation ["walk"].speed < 0);
-		Play.Do ("mouse up");
+		Play.Do ("mouse 300 72");
 		Assert.Contains ("anim=idle", Play.Show ("Trex"));
 		Assert.Contains ("pos=(0.10, 0.15, 0.00)", Play.Show ("JoyStick"));
+		Play.Do ("mouse up", "send JoyStick onAttack", "wait 0.1");
+		Assert.Contains ("anim=attack", Play.Show ("Trex"));
 		Play.Do ("send JoyStick onJump", "wait 0.1");
 		Assert.Contains ("anim=jump", Play.Show ("Trex"));
 		Assert.Equal (10, GameObject.Find ("Trex").rigidbody.velocity.y);

@@ -14,6 +14,7 @@ namespace SelteMex {
 
 		public void fetchSettings (string appPackage)
 		{
+			Debug.Log ("[ads] no ad server to ask for the settings of " + appPackage);
 			handler.NetworkCallFailure ("no ad server for " + appPackage);
 		}
 	}
