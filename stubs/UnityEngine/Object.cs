@@ -119,7 +119,7 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 
 		public T GetComponent<T> () where T : Component
 		{

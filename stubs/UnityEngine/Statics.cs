@@ -7,7 +7,7 @@ namespace UnityEngine {
 
 	public enum KeyCode { None, Space, Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 
@@ -24,8 +24,8 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
+		/// <summary>Scaled game time since the start, in seconds.</summary>
 		internal static double now;
-		public static float time { get { return (float)now; } }
 		public static float deltaTime { get; internal set; }
 		public static float timeScale = 1f;
 		public static float realtimeSinceStartup { get; internal set; }

@@ -28,7 +28,6 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
-		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
 		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
