@@ -131,7 +131,7 @@ public static class Program {
 
 	static GameObject Any (string name)
 	{
-		GameObject go = Engine.sceneObjects.FirstOrDefault (o => o.name == name);
+		GameObject go = Scenes.Named (name);
 		if (go == null)
 			throw new NoObject ("no object \"" + name + "\"");
 		return go;

@@ -188,7 +188,8 @@ public static class Scenes {
 			}
 	}
 
-	static GameObject Named (string name)
+	/// <summary>The first object of the scene with that name, active or not.</summary>
+	public static GameObject Named (string name)
 	{
 		return Engine.sceneObjects.FirstOrDefault (o => o.name == name);
 	}

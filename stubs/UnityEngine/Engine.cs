@@ -28,7 +28,7 @@ namespace UnityEngine {
 	}
 
 	public static class Engine {
-		public const float frameTime = 1f / 60;
+		internal const float frameTime = 1f / 60;
 		/// <summary>The builders of the scenes, by the name that Application.LoadLevel takes.</summary>
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> ();
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
@@ -125,7 +125,7 @@ namespace UnityEngine {
 		public static void MouseDown (float x, float y)
 		{
 			Input.mousePosition = new Vector3 (x, y, 0);
-			Input.mouseHeld = Input.mouseDown = true;
+			Input.mouseDown = true;
 		}
 
 		public static void MouseMove (float x, float y)
@@ -135,7 +135,6 @@ namespace UnityEngine {
 
 		public static void MouseUp ()
 		{
-			Input.mouseHeld = false;
 			Input.mouseUp = true;
 		}
 

@@ -38,7 +38,7 @@ namespace UnityEngine {
 	/// </summary>
 	public static class Input {
 		internal static KeyCode key;
-		internal static bool mouseHeld, mouseDown, mouseUp;
+		internal static bool mouseDown, mouseUp;
 		internal static Touch? touch;
 		public static Vector3 mousePosition { get; internal set; }
 
