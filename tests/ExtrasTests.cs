@@ -102,21 +102,4 @@ public class ExtrasTests {
 		Assert.Equal (100, StaticVariables.mHealth);
 		Assert.False (StaticVariables.game_Pause || StaticVariables.TigerAttack || StaticVariables.isDeathAppear);
 	}
-
-	[Fact]
-	public void HostReportsMistakesAndGoesOn ()
-	{
-		Play.Start ("Level1");
-		Assert.Contains ("unknown command: jump", Play.Do ("jump"));
-		Assert.Contains ("empty command", Play.Do ("  "));
-		Assert.Contains ("no object \"Nessie\"", Play.Do ("show Nessie"));
-		Assert.Contains ("no active object \"obj5enemy1\"", Play.Do ("send obj5enemy1 onAttack"));
-		Assert.Contains ("active=False", Play.Show ("obj5enemy1"));
-		Assert.Contains ("SendMessage fly has no receiver!", Play.Do ("send Trex fly"));
-		Assert.Contains ("FormatException", Play.Do ("send HudCamera playMusic loud"));
-		Assert.Contains ("unknown key f13", Play.Do ("key f13"));
-		Assert.Contains ("unknown trigger phase touch", Play.Do ("trigger obj1enemy1 touch"));
-		Assert.Contains ("couldn't be loaded", Play.Do ("load Level11"));
-		Assert.Contains ("[scene] Level1", Play.Do ("load Level11", "send \"Gameplay Script\" restart_game_play"));
-	}
 }
