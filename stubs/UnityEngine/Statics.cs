@@ -47,11 +47,6 @@ namespace UnityEngine {
 			return code != KeyCode.None && code == key;
 		}
 
-		public static bool GetKey (string name)
-		{
-			return GetKey ((KeyCode)Enum.Parse (typeof (KeyCode), name, true));
-		}
-
 		public static bool GetKeyDown (KeyCode code)
 		{
 			return GetKey (code);
@@ -59,7 +54,7 @@ namespace UnityEngine {
 
 		public static bool GetKeyDown (string name)
 		{
-			return GetKey (name);
+			return GetKey ((KeyCode)Enum.Parse (typeof (KeyCode), name, true));
 		}
 
 		public static bool GetMouseButtonDown (int button)
