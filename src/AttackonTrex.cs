@@ -20,6 +20,7 @@ public class AttackonTrex : MonoBehaviour {
 	private bool DieOnce;
 	public Scrollbar HealthBar;
 	private bool isbite;
+	private bool isStayBite;
 	public float healthratio;
 	public int MaxAttackCount;
 	private NoOfKilled killed;
@@ -44,6 +45,10 @@ public class AttackonTrex : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
+	}
+	// A bite pending when this enemy went inactive was dropped with its coroutine.
+	void OnDisable () {
+		isStayBite = false;
 	}
 	// Update is called once per frame
 	void Update () {
@@ -96,13 +101,15 @@ public class AttackonTrex : MonoBehaviour {
 		if (other.transform.root.tag == "Dino") {
 			if (transform.root.tag == "T1") {
 
-				// OnTriggerStay runs every physics step, so each step of overlap starts another
-				// delayed bite.
-				StartCoroutine(waitforOnstayAttackAnim ());
+				// OnTriggerStay runs every physics step; isStayBite keeps one delayed bite pending
+				// at a time.
+				if (!isStayBite)
+					StartCoroutine(waitforOnstayAttackAnim ());
 				AttackButton2.SetActive (true);
 				AttackButton.SetActive (false);
 			} else if (gameObject.transform.tag == "T2") {
-				StartCoroutine(waitforOnstayAttackAnim ());
+				if (!isStayBite)
+					StartCoroutine(waitforOnstayAttackAnim ());
 				AttackButton1.SetActive (true); 
 				AttackButton.SetActive (false);
 				
@@ -198,15 +205,16 @@ if(isactive==false)
 		joystic.Pause ();
 
 		// Each attack uses up one of MaxAttackCount. The attack made when it is already 0 kills
-		// this enemy, so with 2 the third attack kills.
+		// this enemy, so with 2 the third attack kills; once keeps later attacks from counting it
+		// again.
 		if(MaxAttackCount>0)
 		{
 			
 			MaxAttackCount--;
 		}
-		else if(MaxAttackCount<=0)
+		else if(MaxAttackCount<=0 && once==false)
 		{
-			
+			once=true;
 			gameObject.animation.Play("die");
 			// The kill is counted under the PlayerPrefs "object_no" slot, not the cached index.
 			killed. NoOf_Killed [PlayerPrefs.GetInt ("object_no")]++;
@@ -228,7 +236,9 @@ if(isactive==false){
 		}
 		private IEnumerator waitforOnstayAttackAnim ()
 	{
+		isStayBite = true;
 		yield return new WaitForSeconds(3f);
+		isStayBite = false;
 		
 		gameObject.animation.Play ("attack");
 		GameObject.Find ("Dino Roar").GetComponent<AudioSource> ().Play ();

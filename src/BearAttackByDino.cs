@@ -30,9 +30,9 @@ public class BearAttackByDino : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Holding Space starts a new delayed attack every frame, whatever the range. DieOnce and
-		// once keep it to a single death and a single count.
-		if (Input.GetKey (KeyCode.Space)) {
+		// Pressing Space attacks only while the player is in range. DieOnce and once keep it to a
+		// single death and a single count.
+		if (Input.GetKeyDown (KeyCode.Space) && isAttack) {
 			
 			
 			onAttack();

@@ -39,7 +39,7 @@ public class DeerAttackedByDino : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (Input.GetKey(KeyCode.Space))
+		if (Input.GetKeyDown(KeyCode.Space) && isAttack)
 		{
 			onAttack();
 		}

@@ -88,7 +88,10 @@ public class HuntTests {
 	[Fact]
 	public void DeerRunsWhenDetectedAndDiesOnAttack ()
 	{
-		Play.Start ("Level5", "trigger obj5enemy1 enter");
+		Play.Start ("Level5", "key space", "wait 6");
+		Assert.Contains ("text=\"0/3\"", Play.Show ("attackcounter"));
+		Assert.Contains ("active=True", Play.Show ("obj5enemy1"));
+		Play.Do ("trigger obj5enemy1 enter");
 		Assert.Contains ("anim=deer_trotting", Play.Show ("obj5enemy1"));
 		Assert.Contains ("splineMove=on", Play.Show ("obj5enemy1"));
 		Assert.Contains ("active=True", Play.Show ("AttackButton1"));
@@ -108,7 +111,9 @@ public class HuntTests {
 	[Fact]
 	public void BearRunsWhenDetectedAndIsDestroyedOnAttack ()
 	{
-		Play.Start ("Level6", "trigger obj6enemy2 enter");
+		Play.Start ("Level6", "key space", "wait 5");
+		Assert.Contains ("text=\"0/2\"", Play.Show ("attackcounter"));
+		Play.Do ("trigger obj6enemy2 enter");
 		Assert.Contains ("anim=run", Play.Show ("obj6enemy2"));
 		Assert.Contains ("active=True", Play.Show ("AttackButton8"));
 		Play.Do ("send obj6enemy2 onAttack", "wait 3.6");
@@ -136,12 +141,19 @@ public class HuntTests {
 		Play.Do ("wait 3");
 		Assert.Contains ("active=True", Play.Show ("level_fail"));
 
+		Play.Start ("Level3");
+		for (int i = 0; i < 20; i++)
+			Play.Do ("trigger obj3enemy1 stay", "wait 0.25");
+		Assert.Contains ("size=1", Play.Show ("HealthBar"));
+
 		Play.Start ("Level3", "send obj3enemy1 onAttack", "send obj3enemy1 onAttack", "wait 1.1");
 		Assert.Contains ("active=True", Play.Show ("obj3enemy1"));
 		Play.Do ("send obj3enemy1 onAttack", "wait 1.1");
 		Assert.Contains ("anim=die", Play.Show ("obj3enemy1"));
 		Assert.NotEqual (2, PlayerPrefs.GetInt ("object_no"));
-		Play.Do ("wait 4");
+		Play.Do ("send obj3enemy1 onAttack", "wait 1.1");
+		Assert.Contains ("text=\"0/", Play.Show ("attackcounter"));
+		Play.Do ("wait 2.9");
 		Assert.Contains ("active=False", Play.Show ("obj3enemy1"));
 	}
 }
