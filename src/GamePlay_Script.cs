@@ -46,7 +46,7 @@ public class GamePlay_Script : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if(Input.GetKeyDown(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape) && !level_complete_or_fail_event)
 		{
 			pause_game_play();
 		}
@@ -220,7 +220,7 @@ public class GamePlay_Script : MonoBehaviour {
 		{
 			Application.LoadLevel("Level10");
 		}
-		if(Application.loadedLevelName=="Level0")
+		if(Application.loadedLevelName=="Level10")
 		{
 			Application.LoadLevel("MainMenu");
 		}

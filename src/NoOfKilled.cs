@@ -125,7 +125,6 @@ public class NoOfKilled : MonoBehaviour
 				PlayerPrefs.SetInt("object_no",Randomindex);
 				obj1.SetActive (false);
 				Objective1Attack.SetActive (false);
-				// A pick of 5 is never handled, because GetRandomIndex only returns 0 to 4.
 				if (Randomindex == 0) {
 					Objective1Attack.SetActive (true);
 					turnon.trunon (0);
@@ -151,7 +150,7 @@ public class NoOfKilled : MonoBehaviour
 				} else if (Randomindex == 5) {
 					Objective6Attack.SetActive (true);
 					turnon.trunon (5);
-					obj5.SetActive (true);
+					obj6.SetActive (true);
 				}
 				lvelcompltAnim.SetActive (true);
 				GameObject.Find ("Level_complete").GetComponent<AudioSource> ().Play ();
@@ -342,7 +341,7 @@ public class NoOfKilled : MonoBehaviour
 				StartCoroutine (waitforlvlcomplete ());
 			}
 		} else if (PlayerPrefs.GetInt ("object_no") == 5) {
-			GameObject.Find ("TargetImage").GetComponent<Image> ().sprite = DeerSprite;
+			GameObject.Find ("TargetImage").GetComponent<Image> ().sprite = bearSprite;
 			// This objective tests != instead of <, so a count above its target also keeps only
 			// updating the text.
 			if (NoOf_Killed [5] != MaxNo_Killed [5]) {
@@ -396,12 +395,12 @@ public class NoOfKilled : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Random.Range with int arguments excludes the upper bound, so this returns 0 to 4 only.
-	/// Objectives 5 and 6 are never picked at random.
+	/// Random.Range with int arguments excludes the upper bound, so this returns 0 to 5, the
+	/// objectives that have a branch.
 	/// </summary>
 	public int GetRandomIndex() {
 
-		return UnityEngine.Random.Range ( 0, 5 );
+		return UnityEngine.Random.Range ( 0, 6 );
 	}
 
 

@@ -59,6 +59,8 @@ public class GameplayTests {
 		Assert.DoesNotContain ("[scene] Level4", next);
 		Assert.Contains ("[ads] interstitial GamePlay2", Play.Do ("send \"Gameplay Script\" level_fail_dailoug"));
 		Assert.Contains ("active=True", Play.Show ("level_fail"));
+		Play.Do ("key escape");
+		Assert.Contains ("active=False", Play.Show ("pause_dailoug"));
 		Play.Do ("load Level7");
 		Assert.Contains ("[scene] MainMenu", Play.Do ("send \"Gameplay Script\" next_button_pressed"));
 	}
@@ -72,7 +74,7 @@ public class GameplayTests {
 		Assert.Contains ("sprite=RaptorSprite", Play.Show ("TargetImage"));
 		Play.Do ("send obj1enemy1 onAttack", "send obj1enemy2 onAttack", "send obj1enemy3 onAttack", "wait 2.1");
 		int next = PlayerPrefs.GetInt ("object_no");
-		Assert.InRange (next, 1, 4);
+		Assert.InRange (next, 1, 5);
 		Assert.Contains ("active=False", Play.Show ("obj1"));
 		Assert.Contains ("active=True", Play.Show ("obj" + (next + 1)));
 		Assert.Contains ("active=True", Play.Show ("Objective" + (next + 1) + "Attack"));
