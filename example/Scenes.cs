@@ -42,7 +42,7 @@ public static class Scenes {
 		ads.appPackage = AdNetworkID_Android.PACKAGE_NAME;
 		ads.appName = AdNetworkID_Android.EMAIL_SUBJECT;
 		ads.AppVersion = "1.0";
-		ads.DisplayBanner = ads.DisplayInterestitial = true;
+		ads.DisplayBanner = ads.DisplayInterestitial = ads.BackToMenuInter = true;
 	}
 
 	static void AdExample ()

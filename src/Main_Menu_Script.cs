@@ -126,11 +126,12 @@ public class Main_Menu_Script : MonoBehaviour , IinAppPurchaseEvents {
 	private void OnApplicationPause(bool isPaused) 
 	{
 		SelteMex.TenlogixAds.onApplicationPause(isPaused);
+		onApplicationResume(isPaused);
 	}
 	
 	private void onApplicationResume(bool isPaused) 
 	{
-		if(isPaused)
+		if(!isPaused)
 		{
 			SelteMex.TenlogixAds.onApplicationResume();
 		}

@@ -70,8 +70,8 @@ public class SelteMexInitializer : SelteMex.PELDERIXNetworkHandlerDelegate
 			MelrovikAds.getInterestitial("MainMenu");
 		}	
 		
-		// Every Start after the first shows the BackToMenu interstitial.
-		if ( !isAppLaunch) {
+		// Every Start after the first shows the BackToMenu interstitial, if BackToMenuInter is set.
+		if (BackToMenuInter && !isAppLaunch) {
 			MelrovikAds.getInterestitial("BackToMenu");
 		}
 		
@@ -100,11 +100,12 @@ public class SelteMexInitializer : SelteMex.PELDERIXNetworkHandlerDelegate
 	void OnApplicationPause(bool isPaused) 
 	{
 	  MelrovikAds.onApplicationPause (isPaused);
+	  onApplicationResume (isPaused);
 	}
 
 	void onApplicationResume(bool isPaused) 
 	{
-		if (isPaused) {
+		if (!isPaused) {
 			MelrovikAds.onApplicationResume();
 		}
 	}

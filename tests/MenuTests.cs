@@ -85,7 +85,16 @@ public class MenuTests {
 		string back = Play.Do ("load MainMenu");
 		Assert.DoesNotContain ("[ads] config", back);
 		Assert.Contains ("[ads] interstitial BackToMenu", back);
-		Assert.Equal (2, Play.Count (Play.Do ("pause true"), "[ads] pause True"));
+		string off = Play.Capture (() => {
+			Engine.LoadLevel ("MainMenu");
+			GameObject.Find ("SelteMexInitializer").GetComponent<SelteMexInitializer> ().BackToMenuInter = false;
+			Engine.Frame ();
+		});
+		Assert.DoesNotContain ("BackToMenu", off);
+		string pause = Play.Do ("pause true");
+		Assert.Equal (2, Play.Count (pause, "[ads] pause True"));
+		Assert.DoesNotContain ("[ads] resume", pause);
+		Assert.Equal (2, Play.Count (Play.Do ("pause false"), "[ads] resume"));
 		Assert.Equal (2, Play.Count (Play.Capture (() => Engine.Broadcast ("OnApplicationQuit")), "[ads] quit"));
 	}
 }
