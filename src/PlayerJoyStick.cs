@@ -27,6 +27,7 @@ public class PlayerJoyStick : MonoBehaviour
 	float distanceSpeed=0;
 	AudioScript mAudioScript;
 	int touchToWatch=-1;
+	int fingerToWatch=-1;
 	int animIndex=2;
 	string Prev_Anim;
 	public bool isWallAppear;
@@ -70,12 +71,12 @@ public class PlayerJoyStick : MonoBehaviour
 						if (guiTexture != null) {
 
 								// The first touch that hits the joystick texture is captured by
-								// its index. Later touches are not checked until all touches end.
+								// its fingerId. Later touches are not checked until all touches end.
 								if (guiTexture.HitTest (Input.GetTouch (i).position)) {
 					
 												isJoyStickTouched = true;
 					StaticVariables.isTouchPressed=true;
-												touchToWatch = i;
+												fingerToWatch = Input.GetTouch (i).fingerId;
 												break;
 								} 
 						}
@@ -93,10 +94,14 @@ public class PlayerJoyStick : MonoBehaviour
 
 			if (isJoyStickTouched == true && Input.touchCount > 0) {
 
-							// Only touch 0 is tested here, not touchToWatch. If touch 0 leaves the
-							// left quarter, the stick lets go even when the watched touch is still
-							// inside it.
-							if (Input.GetTouch (0).position.x < Screen.width / 4) {
+							// The watched finger's index is found again each frame, as an earlier
+							// finger lifting moves it. If it leaves the left quarter, or is gone,
+							// the stick lets go.
+							touchToWatch = -1;
+							for (int i = 0; i < Input.touchCount; i++)
+								if (Input.GetTouch (i).fingerId == fingerToWatch)
+									touchToWatch = i;
+							if (touchToWatch >= 0 && Input.GetTouch (touchToWatch).position.x < Screen.width / 4) {
 								
 								if (!isAttack) {
 									joyTrans.position = moveJoyStick ();
@@ -140,9 +145,8 @@ public class PlayerJoyStick : MonoBehaviour
 			// reachable if maxJoyDelta is raised above 0.07.
 			if (distanceSpeed < 0.04 || isMovingBackWard) {
 				Prev_Anim = "walk";
-				if (isMovingBackWard) {
-					player.animation ["walk"].speed = -1f;
-				}
+				player.animation ["walk"].speed = isMovingBackWard ? -1f : 1f;
+				speed = 1f;
 				runWalkAnim (2);
 
 			} else if (distanceSpeed >= 0.04 && distanceSpeed <= 0.07) {
@@ -202,15 +206,16 @@ public class PlayerJoyStick : MonoBehaviour
 	}
 	public void PlayAttackAnim()
 	{
-		GameObject.Find ("Dino Roar").GetComponent<AudioSource> ().Play ();
 		if (Once == false) {
+			Once = true;
+			GameObject.Find ("Dino Roar").GetComponent<AudioSource> ().Play ();
 			player.animation.Stop (Prev_Anim);
 			StartCoroutine (PlayingAttackAnim ());
 		}
 	}
 	/// <summary>
-	/// The attack starts after 0.3 seconds. isAttack and Once stay set for the clip's length, which
-	/// blocks movement and repeat attacks.
+	/// The attack starts after 0.3 seconds. Once, set at the press, and isAttack stay set until the
+	/// clip's length has passed, which blocks movement and repeat attacks.
 	/// </summary>
 	IEnumerator PlayingAttackAnim()
 	{
@@ -218,7 +223,6 @@ public class PlayerJoyStick : MonoBehaviour
 		player.animation.Play ("attack");
 		StartCoroutine (WaitingForAttackAnim());
 		isAttack = true;
-		Once = true;
 
 	}
 	IEnumerator WaitingForAttackAnim()

@@ -102,9 +102,13 @@ public class PlayerJoyStickMouse : MonoBehaviour
 				runIdleAnim ();
 		}
 		if (isJoyStickTouched) {
-						// This reads mousePosition even on mobile, so the left-quarter test there
-						// depends on how Unity maps touches onto the mouse.
-						if (Input.mousePosition.x < Screen.width / 4) {
+						// On mobile the left-quarter test reads the joystick's own touch, as
+						// moveJoyStick does.
+						Vector3 position = Input.mousePosition;
+						if (Application.platform == RuntimePlatform.Android
+						    || Application.platform == RuntimePlatform.IPhonePlayer)
+							position = TouchPosition;
+						if (position.x < Screen.width / 4) {
 								joyTrans.position = moveJoyStick ();
 								moveHorseWithRotation ();
 						} else {
@@ -137,10 +141,8 @@ public class PlayerJoyStickMouse : MonoBehaviour
 			isMovingBackWard = false;
 		if (distanceSpeed < 0.04 || isMovingBackWard) {
 			Prev_Anim="walk";
-			if(isMovingBackWard)
-			{
-				player.animation["walk"].speed=-1f;
-			}
+			player.animation["walk"].speed=isMovingBackWard ? -1f : 1f;
+			speed = 1f;
 			runWalkAnim (2);
 		} else if (distanceSpeed >= 0.04 && distanceSpeed <= 0.07) {
 			Prev_Anim="walk";
