@@ -16,6 +16,11 @@ public class PelderixAdExampleScript : MonoBehaviour,IuserInIcentivizedCallback 
 
 	}
 
+	void OnDestroy () {
+        GooglePlayCenterWrapper.onSignInFailedEvent -= GoogleGameCenterSignInFailed;
+        GooglePlayCenterWrapper.onSignInSucceededEvent -= GoogleGameCenterSignInSucceded;
+	}
+
     public void GoogleGameCenterSignInFailed()
     {
         Debug.Log("Sign In Failed....");

@@ -233,8 +233,11 @@ namespace UnityEngine {
 				Deactivate (child.gameObject);
 		}
 
+		/// <summary>OnDestroy on every behaviour that woke, then the object leaves the scene.</summary>
 		internal static void Remove (GameObject go)
 		{
+			foreach (MonoBehaviour b in Behaviours (go).Where (b => b.awoken).ToList ())
+				Call (b, "OnDestroy");
 			objects.Remove (go);
 			foreach (Transform child in Children (go))
 				Remove (child.gameObject);
