@@ -13,13 +13,11 @@ public class MultiResGameObject : MonoBehaviour {
 		float height = Screen.height;
 		
 		float resizeWidth = transform.localScale.x;
-		float resizeHeight = transform.localScale.y;
 		
 		// The scale is multiplied by 480/800 times the aspect ratio; e.g. on 800x480 that is 0.6 x
 		// 1.667 = 1, so it is left unchanged.
 		float multipleFactor1 = resizeWidth * 480.0f / 800.0f * (width / (height));
-		// This second factor is never applied, and the Y scale is never changed.
-		float multipleFactor2 = resizeHeight * 800.0f / 480.0f * (width / (height));
+		// The Y scale is never changed.
 		
 		if (MultiresScale) {
 			transform.localScale = new Vector3(multipleFactor1,transform.localScale.y,transform.localScale.z);

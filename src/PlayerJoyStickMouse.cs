@@ -65,7 +65,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 						&& (isJoyStickTouched == false)) {
 						// On mobile only the touch position at the time of the hit is stored, and
 						// it is refreshed each frame while the finger stays on the texture.
-						TouchPosition = (Vector3)Input.GetTouch (i).position;
+						TouchPosition = Input.GetTouch (i).position;
 						isJoyStickTouched = true;
 						fingerId = Input.GetTouch (i).fingerId;
 					}

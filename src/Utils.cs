@@ -52,10 +52,8 @@ public class Utils {
        
         
 		float x = obj.localScale.x;
-		float y = obj.localScale.y;
         
 		float ratXO = ((x * 640f)/960f);
-		float ratYO = ((y * 960f)/640f);
 
         float ratioX = (ratXO * Screen.width) / Screen.height;
 		obj.localScale = new Vector3(ratioX,obj.localScale.y,obj.localScale.z);
@@ -86,7 +84,7 @@ public class Utils {
 	}
 	
 	public static float getMultiObjPosX(float x) {
-		float outX = (float)x * 640f ;
+		float outX = x * 640f ;
 		
 		outX = outX / 960f;
 		float pos = outX*Screen.width/Screen.height;
