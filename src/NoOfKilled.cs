@@ -127,29 +127,29 @@ public class NoOfKilled : MonoBehaviour
 				Objective1Attack.SetActive (false);
 				if (Randomindex == 0) {
 					Objective1Attack.SetActive (true);
-					turnon.trunon (0);
+					turnon.turnOn (0);
 					obj1.SetActive (true);
 
 
 				} else if (Randomindex == 1) {
 					Objective2Attack.SetActive (true);
 					obj2.SetActive (true);
-					turnon.trunon (1);
+					turnon.turnOn (1);
 				} else if (Randomindex == 2) {
 					obj3.SetActive (true);
 					Objective3Attack.SetActive (true);
-					turnon.trunon (2);
+					turnon.turnOn (2);
 				} else if (Randomindex == 3) {
 					Objective4Attack.SetActive (true);
-					turnon.trunon (3);
+					turnon.turnOn (3);
 					obj4.SetActive (true);
 				} else if (Randomindex == 4) {
 					Objective5Attack.SetActive (true);
-					turnon.trunon (4);
+					turnon.turnOn (4);
 					obj5.SetActive (true);
 				} else if (Randomindex == 5) {
 					Objective6Attack.SetActive (true);
-					turnon.trunon (5);
+					turnon.turnOn (5);
 					obj6.SetActive (true);
 				}
 				lvelcompltAnim.SetActive (true);
@@ -173,28 +173,28 @@ public class NoOfKilled : MonoBehaviour
 				PlayerPrefs.SetInt("object_no",Randomindex);
 				if (Randomindex == 0) {
 					Objective1Attack.SetActive (true);
-					turnon.trunon (0);
+					turnon.turnOn (0);
 					obj1.SetActive (true);
 				} else if (Randomindex == 1) {
 
 					obj2.SetActive (true);
 					Objective2Attack.SetActive (true);
-					turnon.trunon (1);
+					turnon.turnOn (1);
 				} else if (Randomindex == 2) {
 					obj3.SetActive (true);
 					Objective3Attack.SetActive (true);
-					turnon.trunon (2);
+					turnon.turnOn (2);
 				} else if (Randomindex == 3) {
 					Objective4Attack.SetActive (true);
-					turnon.trunon (3);
+					turnon.turnOn (3);
 					obj4.SetActive (true);
 				} else if (Randomindex == 4) {
 					Objective5Attack.SetActive (true);
-					turnon.trunon (4);
+					turnon.turnOn (4);
 					obj5.SetActive (true);
 				} else if (Randomindex == 5) {
 					Objective6Attack.SetActive (true);
-					turnon.trunon (5);
+					turnon.turnOn (5);
 					obj6.SetActive (true);
 				}
 				lvelcompltAnim.SetActive (true);
@@ -219,28 +219,28 @@ public class NoOfKilled : MonoBehaviour
 				PlayerPrefs.SetInt("object_no",Randomindex);
 				if (Randomindex == 0) {
 					Objective1Attack.SetActive (true);
-					turnon.trunon (0);
+					turnon.turnOn (0);
 					obj1.SetActive (true);
 				} else if (Randomindex == 1) {
 
 					obj2.SetActive (true);
 					Objective2Attack.SetActive (true);
-					turnon.trunon (1);
+					turnon.turnOn (1);
 				} else if (Randomindex == 2) {
 					obj3.SetActive (true);
 					Objective3Attack.SetActive (true);
-					turnon.trunon (2);
+					turnon.turnOn (2);
 				} else if (Randomindex == 3) {
 					Objective4Attack.SetActive (true);
-					turnon.trunon (3);
+					turnon.turnOn (3);
 					obj4.SetActive (true);
 				} else if (Randomindex == 4) {
 					Objective5Attack.SetActive (true);
-					turnon.trunon (4);
+					turnon.turnOn (4);
 					obj5.SetActive (true);
 				} else if (Randomindex == 5) {
 					Objective6Attack.SetActive (true);
-					turnon.trunon (5);
+					turnon.turnOn (5);
 					obj6.SetActive (true);
 				}
 				lvelcompltAnim.SetActive (true);
@@ -265,28 +265,28 @@ public class NoOfKilled : MonoBehaviour
 				PlayerPrefs.SetInt("object_no",Randomindex);
 				if (Randomindex == 0) {
 					Objective1Attack.SetActive (true);
-					turnon.trunon (0);
+					turnon.turnOn (0);
 					obj1.SetActive (true);
 				} else if (Randomindex == 1) {
 
 					obj2.SetActive (true);
 					Objective2Attack.SetActive (true);
-					turnon.trunon (1);
+					turnon.turnOn (1);
 				} else if (Randomindex == 2) {
 					obj3.SetActive (true);
 					Objective3Attack.SetActive (true);
-					turnon.trunon (2);
+					turnon.turnOn (2);
 				} else if (Randomindex == 3) {
 					Objective4Attack.SetActive (true);
-					turnon.trunon (3);
+					turnon.turnOn (3);
 					obj4.SetActive (true);
 				} else if (Randomindex == 4) {
 					Objective5Attack.SetActive (true);
-					turnon.trunon (4);
+					turnon.turnOn (4);
 					obj5.SetActive (true);
 				} else if (Randomindex == 5) {
 					Objective6Attack.SetActive (true);
-					turnon.trunon (5);
+					turnon.turnOn (5);
 					obj6.SetActive (true);
 				}
 				lvelcompltAnim.SetActive (true);
@@ -312,28 +312,28 @@ public class NoOfKilled : MonoBehaviour
 				PlayerPrefs.SetInt("object_no",Randomindex);
 				if (Randomindex == 0) {
 					Objective1Attack.SetActive (true);
-					turnon.trunon (0);
+					turnon.turnOn (0);
 					obj1.SetActive (true);
 				} else if (Randomindex == 1) {
 
 					obj2.SetActive (true);
 					Objective2Attack.SetActive (true);
-					turnon.trunon (1);
+					turnon.turnOn (1);
 				} else if (Randomindex == 2) {
 					obj3.SetActive (true);
 					Objective3Attack.SetActive (true);
-					turnon.trunon (2);
+					turnon.turnOn (2);
 				} else if (Randomindex == 3) {
 					Objective4Attack.SetActive (true);
-					turnon.trunon (3);
+					turnon.turnOn (3);
 					obj4.SetActive (true);
 				} else if (Randomindex == 4) {
 					Objective5Attack.SetActive (true);
-					turnon.trunon (4);
+					turnon.turnOn (4);
 					obj5.SetActive (true);
 				} else if (Randomindex == 5) {
 					Objective6Attack.SetActive (true);
-					turnon.trunon (5);
+					turnon.turnOn (5);
 					obj6.SetActive (true);
 				}
 				lvelcompltAnim.SetActive (true);
@@ -359,28 +359,28 @@ public class NoOfKilled : MonoBehaviour
 				PlayerPrefs.SetInt("object_no",Randomindex);
 				if (Randomindex == 0) {
 					Objective1Attack.SetActive (true);
-					turnon.trunon (0);
+					turnon.turnOn (0);
 					obj1.SetActive (true);
 				} else if (Randomindex == 1) {
 
 					obj2.SetActive (true);
 					Objective2Attack.SetActive (true);
-					turnon.trunon (1);
+					turnon.turnOn (1);
 				} else if (Randomindex == 2) {
 					obj3.SetActive (true);
 					Objective3Attack.SetActive (true);
-					turnon.trunon (2);
+					turnon.turnOn (2);
 				} else if (Randomindex == 3) {
 					Objective4Attack.SetActive (true);
-					turnon.trunon (3);
+					turnon.turnOn (3);
 					obj4.SetActive (true);
 				} else if (Randomindex == 4) {
 					Objective5Attack.SetActive (true);
-					turnon.trunon (4);
+					turnon.turnOn (4);
 					obj5.SetActive (true);
 				} else if (Randomindex == 5) {
 					Objective6Attack.SetActive (true);
-					turnon.trunon (5);
+					turnon.turnOn (5);
 					obj6.SetActive (true);
 				}
 				lvelcompltAnim.SetActive (true);

@@ -105,7 +105,7 @@ public class TurnOn : MonoBehaviour
 	
 	void Start () 
 	{
-        // killed is found here, so trunon relies on Start having already run.
+        // killed is found here, so turnOn relies on Start having already run.
         killed = GameObject.Find("Killed_CountScript").GetComponent<NoOfKilled>();
 	}
 	
@@ -123,7 +123,7 @@ public class TurnOn : MonoBehaviour
 	/// Any number outside 0..5 does nothing. Only levels 0 and 1 activate a collider group, and
 	/// only levels 0 to 3 a waypoint group.
 	/// </summary>
-	public void trunon(int num)
+	public void turnOn(int num)
 	{
         //Level1
         if (num == 0)
