@@ -27,10 +27,10 @@ public class AttackonTrex : MonoBehaviour {
 	private int index;
 	public bool once;
 	public bool isactive;
-	private PlayerJoyStick joystic;
+	private PlayerJoyStick playerJoyStick;
 	void Awake()
 	{
-		joystic = GameObject.Find("JoyStick").GetComponent<PlayerJoyStick>();
+		playerJoyStick = GameObject.Find("JoyStick").GetComponent<PlayerJoyStick>();
 		killed=GameObject.Find("Killed_CountScript").GetComponent<NoOfKilled>();
 		index=killed.GetObjNo();
 		
@@ -202,7 +202,7 @@ if(isactive==false)
 		yield return new WaitForSeconds(1f);
 			Trex.animation.Play ("attack");
 			GameObject.Find ("Dino Roar").GetComponent<AudioSource> ().Play();
-		joystic.Pause ();
+		playerJoyStick.Pause ();
 
 		// Each attack uses up one of MaxAttackCount. The attack made when it is already 0 kills
 		// this enemy, so with 2 the third attack kills; once keeps later attacks from counting it

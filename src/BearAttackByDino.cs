@@ -122,7 +122,7 @@ public class BearAttackByDino : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1.5f);
 		gameObject.animation.Play ("4LegsDeath");
-		StartCoroutine (waitfordestory());
+		StartCoroutine (waitfordestroy());
 		if (once == false) {
 			// Counted under the index read in Awake.
 			killed.NoOf_Killed [index] = killed.NoOf_Killed [index]+ 1 ;
@@ -130,7 +130,7 @@ public class BearAttackByDino : MonoBehaviour {
 		}
 	}
 	
-	private IEnumerator waitfordestory()
+	private IEnumerator waitfordestroy()
 	{
 		yield return new WaitForSeconds(1f);
 		Destroy(gameObject);

@@ -150,7 +150,7 @@ public class DeerAttackedByDino : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1.5f);
 		this.gameObject.animation.Play("deer_died");
-		StartCoroutine (waitfordestory());
+		StartCoroutine (waitfordestroy());
 		// Addonce keeps one attack sequence from adding more than one kill; it is cleared only
 		// after the deer is hidden.
 		if(!Addonce){
@@ -162,7 +162,7 @@ public class DeerAttackedByDino : MonoBehaviour {
 	}
 	bool Addonce=false;
 
-	IEnumerator waitfordestory()
+	IEnumerator waitfordestroy()
 	{
 		yield return new WaitForSeconds(2f);
 		if (transform.gameObject.tag=="Deer1")

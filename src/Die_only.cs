@@ -120,14 +120,14 @@ public class Die_only : MonoBehaviour
 		// slide along the spline while dying.
 		gameObject.GetComponent<SWS.splineMove>().Pause();//stop enimy
 		gameObject.animation.Stop("run");//stop run animation
-		StartCoroutine (waitfordestory());
+		StartCoroutine (waitfordestroy());
 	}
 	
 	/*********************************************************************
-	 *                    waitfordestory
+	 *                    waitfordestroy
 	 * *******************************************************************/
 	
-	IEnumerator waitfordestory()
+	IEnumerator waitfordestroy()
 	{
 		yield return new WaitForSeconds (0.5f);
 		// At 2.0 s the die clip starts; it has 2 s to play before the object is hidden.

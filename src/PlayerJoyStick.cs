@@ -18,7 +18,7 @@ public class PlayerJoyStick : MonoBehaviour
 	private float speed=1f;											 //speed of tyrannosaurus
 	public  GameObject MainCamera;
 	private bool isMovingBackWard=false;
-	Vector3 joystickOrigionalpos=new Vector3(0,0,0);					// Joystick origional or base position
+	Vector3 joystickOriginalPos=new Vector3(0,0,0);					// Joystick original or base position
 	Vector3 joyDelta;												// Joystick's differece from origional location in x, y and z
 	Transform joyTrans;												// Joystick transform for manipulation
 	string[] AnimationClipsIdle;
@@ -41,7 +41,7 @@ public class PlayerJoyStick : MonoBehaviour
 		player.animation["run"].speed = 1f;
 		player.animation["walk"].speed = 1f;
 		joyTrans = this.transform;
-		joystickOrigionalpos = this.transform.position;
+		joystickOriginalPos = this.transform.position;
 		controller = player.gameObject.GetComponent <CharacterController>();
 		AnimationClipsIdle = new string []  { "idle","idle","idle"};
 		AnimationClipsWalk = new string []  { "walk","run","walk"};
@@ -86,7 +86,7 @@ public class PlayerJoyStick : MonoBehaviour
 						isJoyStickTouched = false;
 					StaticVariables.isTouchPressed=false;
 					
-						joyTrans.position = joystickOrigionalpos;
+						joyTrans.position = joystickOriginalPos;
 						touchToWatch = -1;
 						runIdleAnim();
 			}
@@ -105,11 +105,11 @@ public class PlayerJoyStick : MonoBehaviour
 								
 								if (!isAttack) {
 									joyTrans.position = moveJoyStick ();
-									moveHorseWithRotation ();
+									movePlayerWithRotation ();
 								}
 							} else {
 											isJoyStickTouched = false;
-											joyTrans.position = joystickOrigionalpos;
+											joyTrans.position = joystickOriginalPos;
 											runIdleAnim ();
 										}
 	
@@ -125,13 +125,13 @@ public class PlayerJoyStick : MonoBehaviour
 	{
 		float xPosition = Input.GetTouch (touchToWatch).position.x / Screen.width;
 		float yPosition = Input.GetTouch (touchToWatch).position.y / Screen.height;
-		Vector3 tempDelat = Vector3.ClampMagnitude(new Vector3(xPosition-joystickOrigionalpos.x,yPosition-joystickOrigionalpos.y, 0), maxJoyDelta) + joystickOrigionalpos;
+		Vector3 joyPosition = Vector3.ClampMagnitude(new Vector3(xPosition-joystickOriginalPos.x,yPosition-joystickOriginalPos.y, 0), maxJoyDelta) + joystickOriginalPos;
 	
 		// Screen-space offsets are mapped onto movement axes: vertical offset feeds forward/back
 		// (x, negated) and horizontal offset feeds turning (z).
-		joyDelta = new Vector3(-1 * (tempDelat.y - joystickOrigionalpos.y), 0, tempDelat.x - joystickOrigionalpos.x);
+		joyDelta = new Vector3(-1 * (joyPosition.y - joystickOriginalPos.y), 0, joyPosition.x - joystickOriginalPos.x);
 
-		distanceSpeed=Vector3.Distance(tempDelat,joystickOrigionalpos);
+		distanceSpeed=Vector3.Distance(joyPosition,joystickOriginalPos);
 
 		// A joystick pulled below viewport y 0.11 counts as backwards and plays the walk clip in
 		// reverse.
@@ -162,7 +162,7 @@ public class PlayerJoyStick : MonoBehaviour
 				runWalkAnim (1);
 			}
 		}
-		return tempDelat;
+		return joyPosition;
 	}
 	
 	/// <summary>
@@ -184,7 +184,7 @@ public class PlayerJoyStick : MonoBehaviour
 		player.animation.Play(AnimationClipsWalk[animIndexX]);
 	}
 	
-	public void moveHorseWithRotation()
+	public void movePlayerWithRotation()
 	{
 
 		player.Rotate(player.up * joyDelta.z *speed*10);

@@ -14,7 +14,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 	public	float playerSpeed 	= .5f;									// Player's walk/run speed multiplier
 	public	float maxJoyDelta 	= .05f; 								// Maximum movement allowed by the joystick
 	private float speed=1f;												//speed of tyrannosaurus
-	private	Vector3 joystickOrigionalpos	= new Vector3(0,0,0);		// Joystick origional or base position
+	private	Vector3 joystickOriginalPos	= new Vector3(0,0,0);		// Joystick original or base position
 	private	Vector3 joyDelta;											// Joystick's differece from origional location in x, y and z
 	private	Transform 	joyTrans;										// Joystick transform for manipulation
 	public string[]		AnimationClipsIdle;
@@ -39,7 +39,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 		player.animation ["run"].speed = 1f;
 		player.animation ["walk"].speed = 1f;
 		joyTrans = this.transform;
-		joystickOrigionalpos = this.transform.position;
+		joystickOriginalPos = this.transform.position;
 
 		controller = player.gameObject.GetComponent <CharacterController>();
 	
@@ -74,7 +74,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 				if (Input.GetTouch (i).phase == TouchPhase.Ended) {
 					if (Input.GetTouch (i).fingerId == fingerId) {
 						isJoyStickTouched = false;
-						joyTrans.position = joystickOrigionalpos;
+						joyTrans.position = joystickOriginalPos;
 						fingerId = -1;
 						runIdleAnim ();
 					}
@@ -96,7 +96,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 			}
 		} else if (Input.GetMouseButtonUp (0)) {
 					isJoyStickTouched = false;
-						joyTrans.position = joystickOrigionalpos;
+						joyTrans.position = joystickOriginalPos;
 				StaticVariables.isTouchPressed=false;
 				print("Joystick Touch Not");
 				runIdleAnim ();
@@ -110,10 +110,10 @@ public class PlayerJoyStickMouse : MonoBehaviour
 							position = TouchPosition;
 						if (position.x < Screen.width / 4) {
 								joyTrans.position = moveJoyStick ();
-								moveHorseWithRotation ();
+								movePlayerWithRotation ();
 						} else {
 								isJoyStickTouched = false;
-								joyTrans.position = joystickOrigionalpos;
+								joyTrans.position = joystickOriginalPos;
 		
 		
 								runIdleAnim ();
@@ -130,10 +130,10 @@ public class PlayerJoyStickMouse : MonoBehaviour
 			yPosition = TouchPosition.y / Screen.height;
 		}
 
-		Vector3 tempDelat = Vector3.ClampMagnitude(new Vector3(xPosition-joystickOrigionalpos.x,yPosition-joystickOrigionalpos.y, 0), maxJoyDelta) + joystickOrigionalpos;
+		Vector3 joyPosition = Vector3.ClampMagnitude(new Vector3(xPosition-joystickOriginalPos.x,yPosition-joystickOriginalPos.y, 0), maxJoyDelta) + joystickOriginalPos;
 		
-		joyDelta =new Vector3(-1*(tempDelat.y - joystickOrigionalpos.y), 0, tempDelat.x - joystickOrigionalpos.x);
-		distanceSpeed=Vector3.Distance(tempDelat,joystickOrigionalpos);
+		joyDelta =new Vector3(-1*(joyPosition.y - joystickOriginalPos.y), 0, joyPosition.x - joystickOriginalPos.x);
+		distanceSpeed=Vector3.Distance(joyPosition,joystickOriginalPos);
 		
 		if (joyTrans.position.y < 0.11)
 			isMovingBackWard = true;
@@ -157,7 +157,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 			runWalkAnim(1);
 		}
 		
-		return tempDelat;
+		return joyPosition;
 	}
 	
 	public void runIdleAnim()
@@ -181,7 +181,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 	/// Moving backwards uses a fixed speed of 10 units per second, ignoring playerSpeed and speed.
 	/// Moving forwards uses playerSpeed times speed.
 	/// </summary>
-	public void moveHorseWithRotation()
+	public void movePlayerWithRotation()
 	{	
 	player.Rotate(player.up * joyDelta.z * speed * 10);
 			if (isMovingBackWard) {

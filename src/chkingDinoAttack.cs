@@ -145,9 +145,9 @@ public class chkingDinoAttack : MonoBehaviour {
         yield return new WaitForSeconds(0.7f);
         gameObject.GetComponent<SWS.splineMove>().Pause();
         gameObject.animation.Stop("run");
-        StartCoroutine(waitfordestory());
+        StartCoroutine(waitfordestroy());
     }
-    IEnumerator waitfordestory()
+    IEnumerator waitfordestroy()
     {
         yield return new WaitForSeconds(0.5f);
 
