@@ -88,12 +88,12 @@ public class AudioScript : MonoBehaviour {
 	/// 6 small attack, 7 run, 8 water splash, 9 crash, 11 howling, 12 deer, 13 elephant, 14 horse,
 	/// 15 zebra, -1 music. Other codes do nothing.
 	/// </summary>
-	public void playMusic(int animation)
+	public void playMusic(int code)
 	{
 		// With sounds off, every code except -2 (stop music) is ignored.
 		if(StaticVariables.soundsEnabled){
 			
-			if(animation == 0 )
+			if(code == 0 )
 			{ 
 				
 			 // The isPlaying check stops repeated calls from restarting a clip mid-play. Eating
@@ -101,83 +101,83 @@ public class AudioScript : MonoBehaviour {
 			 if (!tigerAttackSource.isPlaying)
 				tigerAttackSource.Play();
 			}
-			else if(animation == 1)
+			else if(code == 1)
 			{  
 				if (!CrocodileAttackSource.isPlaying)
 					CrocodileAttackSource.Play();
 			}
-			else if(animation == 3)
+			else if(code == 3)
 			{
 				if (!LevelCompleteSource.isPlaying)
 					LevelCompleteSource.Play();
 			}
-			else if(animation == 4)
+			else if(code == 4)
 			{
 				if (!LevelFailSource.isPlaying)
 					LevelFailSource.Play();
 			}
 		
-			else if(animation == 2)
+			else if(code == 2)
 			{
 				
 			
 					eatingSource.Play();
 			}
-			else if(animation == -1)
+			else if(code == -1)
 			{
 				
 				
 					bgMusicAudioSource.Play();
 			}
-					else if(animation == 5){
+					else if(code == 5){
 						
 						
 						if(!tigerDeathSource.isPlaying){
 							tigerDeathSource.Play();
 						}
 					}
-					else if(animation == 6){
+					else if(code == 6){
 						if(!smallAttackSource.isPlaying){
 							smallAttackSource.Play();
 						}
 					}
-						else if(animation == 7){
+						else if(code == 7){
 								if(!runSource.isPlaying){
 									runSource.Play();
 						}
-			} else if(animation == 8){
+			} else if(code == 8){
 				if (!waterSplashSource.isPlaying)
 					waterSplashSource.Play();
-			} else if(animation == 9){
+			} else if(code == 9){
 				// crashSource is not assigned anywhere in this class, so code 9 depends on this
 				// null check.
 				if (crashSource != null && !crashSource.isPlaying)
 					crashSource.Play();
 			}
-			else if(animation == 11)
+			else if(code == 11)
 			{
 				if (!HowlingSource.isPlaying)
 					HowlingSource.Play();
 			}
-			else if(animation == 12)
+			else if(code == 12)
 			{
 				if (!DeerDeathSource.isPlaying)
 					DeerDeathSource.Play();
 			}
-			else if (animation == 14) {
+			else if (code == 14) {
 				if (!HorseDeathSource.isPlaying)
 					HorseDeathSource.Play ();
-			} else if (animation == 15) {
+			} else if (code == 15) {
 				if (!ZebraDeathSource.isPlaying)
 					ZebraDeathSource.Play ();
-			} else if (animation == 13) {
+			} else if (code == 13) {
 				if (!ElephantSource.isPlaying)
 					ElephantSource.Play ();
 			}
 						
 		} else
 		{
-			if(animation == -2){
+			if(code == -2){
 				bgMusicAudioSource.Stop();
 			}
 		}
