@@ -101,10 +101,10 @@ public class GamePlay_Script : MonoBehaviour {
 	public void Ok_dailoug_pressed()
 	{
 		objective_dailoug.SetActive (false);
-		StartCoroutine (disable_game_play_buttons_on_start(2.0f));
+		StartCoroutine (show_game_play_buttons_after(2.0f));
 	}
 
-	IEnumerator disable_game_play_buttons_on_start(float disable_time)
+	IEnumerator show_game_play_buttons_after(float disable_time)
 	{
 		yield return new WaitForSeconds(disable_time);
 		show_all_game_play_buttons();
