@@ -19,7 +19,7 @@ public class PlayerJoyStick : MonoBehaviour
 	public  GameObject MainCamera;
 	private bool isMovingBackWard=false;
 	Vector3 joystickOriginalPos=new Vector3(0,0,0);					// Joystick original or base position
-	Vector3 joyDelta;												// Joystick's differece from origional location in x, y and z
+	Vector3 joyDelta;												// Joystick's differece from original location in x, y and z
 	Transform joyTrans;												// Joystick transform for manipulation
 	string[] AnimationClipsIdle;
 	string[] AnimationClipsWalk;

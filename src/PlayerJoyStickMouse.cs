@@ -15,7 +15,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 	public	float maxJoyDelta 	= .05f; 								// Maximum movement allowed by the joystick
 	private float speed=1f;												//speed of tyrannosaurus
 	private	Vector3 joystickOriginalPos	= new Vector3(0,0,0);		// Joystick original or base position
-	private	Vector3 joyDelta;											// Joystick's differece from origional location in x, y and z
+	private	Vector3 joyDelta;											// Joystick's differece from original location in x, y and z
 	private	Transform 	joyTrans;										// Joystick transform for manipulation
 	public string[]		AnimationClipsIdle;
 	public string[]		AnimationClipsWalk;
