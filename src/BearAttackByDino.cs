@@ -124,8 +124,8 @@ public class BearAttackByDino : MonoBehaviour {
 		gameObject.animation.Play ("4LegsDeath");
 		StartCoroutine (waitfordestroy());
 		if (once == false) {
-			// Counted under the index read in Awake.
-			killed.NoOf_Killed [index] = killed.NoOf_Killed [index]+ 1 ;
+			// Counted under the active objective, the stored "object_no" preference, as the deer does.
+			killed.NoOf_Killed [PlayerPrefs.GetInt ("object_no")] += 1 ;
 			once=true;
 		}
 	}

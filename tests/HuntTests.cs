@@ -121,6 +121,12 @@ public class HuntTests {
 		Assert.Contains ("text=\"1/2\"", Play.Show ("attackcounter"));
 		Play.Do ("wait 1");
 		Assert.Contains ("no object \"obj6enemy2\"", Play.Show ("obj6enemy2"));
+
+		Play.Start ("Level1", "wait 2.1");
+		PlayerPrefs.SetInt ("object_no", 5);
+		GameObject.Find ("onAllButtonsAndobject").GetComponent<TurnOn> ().turnOn (5);
+		Play.Do ("trigger obj6enemy1 enter", "send obj6enemy1 onAttack", "wait 4");
+		Assert.Contains ("text=\"1/2\"", Play.Show ("attackcounter"));
 	}
 
 	[Fact]
